@@ -1,0 +1,7 @@
+namespace NinjaTrader.NinjaScript.DrawingTools
+{
+    internal enum RegionHighlightMode
+    {
+        Time, Price
+    }
+}
