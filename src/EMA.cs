@@ -68,3 +68,22 @@ namespace NinjaTrader.NinjaScript.Indicators
 		#endregion
 	}
 }
+
+#region NinjaScript generated code
+namespace NinjaTrader.NinjaScript.Indicators
+{
+	public partial class Indicator
+	{
+		private EMA[] cacheEMA;
+
+		public EMA EMA(ISeries<double> input, int period)
+		{
+			if (cacheEMA != null)
+				for (int idx = 0; idx < cacheEMA.Length; idx++)
+					if (cacheEMA[idx].Period == period && cacheEMA[idx].Input == input)
+						return cacheEMA[idx];
+			return CacheIndicator<EMA>(new EMA() { Period = period }, input, ref cacheEMA);
+		}
+	}
+}
+#endregion
