@@ -47,7 +47,7 @@ namespace NinjaTrader.NinjaScript.Indicators
 			else if (State == State.Configure)
 			{
 				constant1		= 2.0 / (1 + Period);
-				constant2		= 1 - (2.0 / (1 + Period));
+				constant2		= 1 - constant1;
 			}
 			#endregion
 		}
