@@ -78,12 +78,11 @@ namespace NinjaTrader.NinjaScript.Indicators
 			CMom[0]					= 100 * (EMA(EMA(Candle, MomLength), SmoothLength)[0] / max);
  
 			double cmomSignal		= EMA(CMom, 9)[0];
-			double cmomlag			= CMom[1];
 
 			MomHist[0] 				=  CMom[0]- cmomSignal;
 				
 			Values[0][0]			= CMom[0];			// cmom
-			Values[1][0]			= cmomlag;			// signal line
+			Values[1][0]			= CMom[1];			// signal line
 			Values[2][0]			= MomHist[0]*2;			// MomHist
 			   	
 			if(MomHist[0] >= 0)
